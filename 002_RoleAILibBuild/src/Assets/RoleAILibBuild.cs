@@ -965,17 +965,17 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 	{
 		if(target!=null)
 		{
-			ReflectForwards(target,(int)BLRoleAILib.ActionType.FindInviewTargetAction,"FindInviewTargetAction");
-			ReflectForwards(target,(int)BLRoleAILib.ActionType.InAttackRangeAction,"InAttackRangeAction");
-			ReflectForwards(target,(int)BLRoleAILib.ActionType.RunForTargetAction,"RunForTargetAction");
-			ReflectForwards(target,(int)BLRoleAILib.ActionType.AutoAttackAction,"AutoAttackAction");
-			ReflectForwards(target,(int)BLRoleAILib.ActionType.EnterAction,"EnterAction");
-			ReflectForwards(target,(int)BLRoleAILib.ActionType.EnterFinishAction,"EnterFinishAction");
-			ReflectForwards(target,(int)BLRoleAILib.ActionType.HideAction,"HideAction");
-			ReflectForwards(target,(int)BLRoleAILib.ActionType.OutOfBattleAction,"OutOfBattleAction");
-			ReflectForwards(target,(int)BLRoleAILib.ActionType.BattleFinishAction,"BattleFinishAction");
-			ReflectForwards(target,(int)BLRoleAILib.ActionType.DoStartSkillAction,"DoStartSkillAction");
-			ReflectForwards(target,(int)BLRoleAILib.ActionType.DoBeginBattleSkillAction,"DoBeginBattleSkillAction");
+			ReflectForwards(target,(int)BLRoleAILib.ActionType.FindInviewTarget,"FindInviewTargetAction");
+			ReflectForwards(target,(int)BLRoleAILib.ActionType.InAttackRange,"InAttackRangeAction");
+			ReflectForwards(target,(int)BLRoleAILib.ActionType.RunForTarget,"RunForTargetAction");
+			ReflectForwards(target,(int)BLRoleAILib.ActionType.AutoAttack,"AutoAttackAction");
+			ReflectForwards(target,(int)BLRoleAILib.ActionType.Enter,"EnterAction");
+			ReflectForwards(target,(int)BLRoleAILib.ActionType.EnterFinish,"EnterFinishAction");
+			ReflectForwards(target,(int)BLRoleAILib.ActionType.Hide,"HideAction");
+			ReflectForwards(target,(int)BLRoleAILib.ActionType.OutOfBattle,"OutOfBattleAction");
+			ReflectForwards(target,(int)BLRoleAILib.ActionType.BattleFinish,"BattleFinishAction");
+			ReflectForwards(target,(int)BLRoleAILib.ActionType.DoStartSkill,"DoStartSkillAction");
+			ReflectForwards(target,(int)BLRoleAILib.ActionType.DoBeginBattleSkill,"DoBeginBattleSkillAction");
 
 		}
 	}
@@ -1041,12 +1041,12 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=19
 		result=sender.TickAgent(
-			(int)BLRoleAILib.ActionType.FindInviewTargetAction,
+			(int)BLRoleAILib.ActionType.FindInviewTarget,
 			init0,
 			sender,
 			String.Empty,
 			0f);
-		sender.LastTickedAction=(int)BLRoleAILib.ActionType.FindInviewTargetAction;
+		sender.LastTickedAction=(int)BLRoleAILib.ActionType.FindInviewTarget;
 		init0=(result!=BehaveResult.Running);
 
 		if(result==BehaveResult.Success)
@@ -1073,7 +1073,7 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=19
 		sender.ResetAgent(
-			(int)BLRoleAILib.ActionType.FindInviewTargetAction,
+			(int)BLRoleAILib.ActionType.FindInviewTarget,
 			sender,
 			String.Empty,
 			0f);
@@ -1247,12 +1247,12 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=22
 		result=sender.TickAgent(
-			(int)BLRoleAILib.ActionType.InAttackRangeAction,
+			(int)BLRoleAILib.ActionType.InAttackRange,
 			init4,
 			sender,
 			String.Empty,
 			0f);
-		sender.LastTickedAction=(int)BLRoleAILib.ActionType.InAttackRangeAction;
+		sender.LastTickedAction=(int)BLRoleAILib.ActionType.InAttackRange;
 		init4=(result!=BehaveResult.Running);
 
 		if(result==BehaveResult.Success)
@@ -1279,7 +1279,7 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=22
 		sender.ResetAgent(
-			(int)BLRoleAILib.ActionType.InAttackRangeAction,
+			(int)BLRoleAILib.ActionType.InAttackRange,
 			sender,
 			String.Empty,
 			0f);
@@ -1297,12 +1297,12 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=30
 		result=sender.TickAgent(
-			(int)BLRoleAILib.ActionType.RunForTargetAction,
+			(int)BLRoleAILib.ActionType.RunForTarget,
 			init5,
 			sender,
 			String.Empty,
 			0f);
-		sender.LastTickedAction=(int)BLRoleAILib.ActionType.RunForTargetAction;
+		sender.LastTickedAction=(int)BLRoleAILib.ActionType.RunForTarget;
 		init5=(result!=BehaveResult.Running);
 
 		if(result==BehaveResult.Success)
@@ -1329,7 +1329,7 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=30
 		sender.ResetAgent(
-			(int)BLRoleAILib.ActionType.RunForTargetAction,
+			(int)BLRoleAILib.ActionType.RunForTarget,
 			sender,
 			String.Empty,
 			0f);
@@ -1347,12 +1347,12 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=22
 		result=sender.TickAgent(
-			(int)BLRoleAILib.ActionType.InAttackRangeAction,
+			(int)BLRoleAILib.ActionType.InAttackRange,
 			init6,
 			sender,
 			String.Empty,
 			0f);
-		sender.LastTickedAction=(int)BLRoleAILib.ActionType.InAttackRangeAction;
+		sender.LastTickedAction=(int)BLRoleAILib.ActionType.InAttackRange;
 		init6=(result!=BehaveResult.Running);
 
 		if(result==BehaveResult.Success)
@@ -1379,7 +1379,7 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=22
 		sender.ResetAgent(
-			(int)BLRoleAILib.ActionType.InAttackRangeAction,
+			(int)BLRoleAILib.ActionType.InAttackRange,
 			sender,
 			String.Empty,
 			0f);
@@ -1397,12 +1397,12 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=2
 		result=sender.TickAgent(
-			(int)BLRoleAILib.ActionType.AutoAttackAction,
+			(int)BLRoleAILib.ActionType.AutoAttack,
 			init7,
 			sender,
 			String.Empty,
 			0f);
-		sender.LastTickedAction=(int)BLRoleAILib.ActionType.AutoAttackAction;
+		sender.LastTickedAction=(int)BLRoleAILib.ActionType.AutoAttack;
 		init7=(result!=BehaveResult.Running);
 
 		if(result==BehaveResult.Success)
@@ -1429,7 +1429,7 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=2
 		sender.ResetAgent(
-			(int)BLRoleAILib.ActionType.AutoAttackAction,
+			(int)BLRoleAILib.ActionType.AutoAttack,
 			sender,
 			String.Empty,
 			0f);
@@ -1447,12 +1447,12 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=16
 		result=sender.TickAgent(
-			(int)BLRoleAILib.ActionType.EnterAction,
+			(int)BLRoleAILib.ActionType.Enter,
 			init8,
 			sender,
 			String.Empty,
 			0f);
-		sender.LastTickedAction=(int)BLRoleAILib.ActionType.EnterAction;
+		sender.LastTickedAction=(int)BLRoleAILib.ActionType.Enter;
 		init8=(result!=BehaveResult.Running);
 
 		if(result==BehaveResult.Success)
@@ -1479,7 +1479,7 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=16
 		sender.ResetAgent(
-			(int)BLRoleAILib.ActionType.EnterAction,
+			(int)BLRoleAILib.ActionType.Enter,
 			sender,
 			String.Empty,
 			0f);
@@ -1561,12 +1561,12 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=17
 		result=sender.TickAgent(
-			(int)BLRoleAILib.ActionType.EnterFinishAction,
+			(int)BLRoleAILib.ActionType.EnterFinish,
 			init10,
 			sender,
 			String.Empty,
 			0f);
-		sender.LastTickedAction=(int)BLRoleAILib.ActionType.EnterFinishAction;
+		sender.LastTickedAction=(int)BLRoleAILib.ActionType.EnterFinish;
 		init10=(result!=BehaveResult.Running);
 
 		if(result==BehaveResult.Success)
@@ -1593,7 +1593,7 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=17
 		sender.ResetAgent(
-			(int)BLRoleAILib.ActionType.EnterFinishAction,
+			(int)BLRoleAILib.ActionType.EnterFinish,
 			sender,
 			String.Empty,
 			0f);
@@ -1611,12 +1611,12 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=21
 		result=sender.TickAgent(
-			(int)BLRoleAILib.ActionType.HideAction,
+			(int)BLRoleAILib.ActionType.Hide,
 			init11,
 			sender,
 			String.Empty,
 			0f);
-		sender.LastTickedAction=(int)BLRoleAILib.ActionType.HideAction;
+		sender.LastTickedAction=(int)BLRoleAILib.ActionType.Hide;
 		init11=(result!=BehaveResult.Running);
 
 		if(result==BehaveResult.Success)
@@ -1643,7 +1643,7 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=21
 		sender.ResetAgent(
-			(int)BLRoleAILib.ActionType.HideAction,
+			(int)BLRoleAILib.ActionType.Hide,
 			sender,
 			String.Empty,
 			0f);
@@ -1661,12 +1661,12 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=26
 		result=sender.TickAgent(
-			(int)BLRoleAILib.ActionType.OutOfBattleAction,
+			(int)BLRoleAILib.ActionType.OutOfBattle,
 			init12,
 			sender,
 			String.Empty,
 			0f);
-		sender.LastTickedAction=(int)BLRoleAILib.ActionType.OutOfBattleAction;
+		sender.LastTickedAction=(int)BLRoleAILib.ActionType.OutOfBattle;
 		init12=(result!=BehaveResult.Running);
 
 		if(result==BehaveResult.Success)
@@ -1693,7 +1693,7 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=26
 		sender.ResetAgent(
-			(int)BLRoleAILib.ActionType.OutOfBattleAction,
+			(int)BLRoleAILib.ActionType.OutOfBattle,
 			sender,
 			String.Empty,
 			0f);
@@ -1711,12 +1711,12 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=5
 		result=sender.TickAgent(
-			(int)BLRoleAILib.ActionType.BattleFinishAction,
+			(int)BLRoleAILib.ActionType.BattleFinish,
 			init13,
 			sender,
 			String.Empty,
 			0f);
-		sender.LastTickedAction=(int)BLRoleAILib.ActionType.BattleFinishAction;
+		sender.LastTickedAction=(int)BLRoleAILib.ActionType.BattleFinish;
 		init13=(result!=BehaveResult.Running);
 
 		if(result==BehaveResult.Success)
@@ -1743,7 +1743,7 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=5
 		sender.ResetAgent(
-			(int)BLRoleAILib.ActionType.BattleFinishAction,
+			(int)BLRoleAILib.ActionType.BattleFinish,
 			sender,
 			String.Empty,
 			0f);
@@ -1761,12 +1761,12 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=19
 		result=sender.TickAgent(
-			(int)BLRoleAILib.ActionType.FindInviewTargetAction,
+			(int)BLRoleAILib.ActionType.FindInviewTarget,
 			init14,
 			sender,
 			String.Empty,
 			0f);
-		sender.LastTickedAction=(int)BLRoleAILib.ActionType.FindInviewTargetAction;
+		sender.LastTickedAction=(int)BLRoleAILib.ActionType.FindInviewTarget;
 		init14=(result!=BehaveResult.Running);
 
 		if(result==BehaveResult.Success)
@@ -1793,7 +1793,7 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=19
 		sender.ResetAgent(
-			(int)BLRoleAILib.ActionType.FindInviewTargetAction,
+			(int)BLRoleAILib.ActionType.FindInviewTarget,
 			sender,
 			String.Empty,
 			0f);
@@ -1970,12 +1970,12 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=15
 		result=sender.TickAgent(
-			(int)BLRoleAILib.ActionType.DoStartSkillAction,
+			(int)BLRoleAILib.ActionType.DoStartSkill,
 			init18,
 			sender,
 			String.Empty,
 			0f);
-		sender.LastTickedAction=(int)BLRoleAILib.ActionType.DoStartSkillAction;
+		sender.LastTickedAction=(int)BLRoleAILib.ActionType.DoStartSkill;
 		init18=(result!=BehaveResult.Running);
 
 		if(result==BehaveResult.Success)
@@ -2002,7 +2002,7 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=15
 		sender.ResetAgent(
-			(int)BLRoleAILib.ActionType.DoStartSkillAction,
+			(int)BLRoleAILib.ActionType.DoStartSkill,
 			sender,
 			String.Empty,
 			0f);
@@ -2020,12 +2020,12 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=13
 		result=sender.TickAgent(
-			(int)BLRoleAILib.ActionType.DoBeginBattleSkillAction,
+			(int)BLRoleAILib.ActionType.DoBeginBattleSkill,
 			init19,
 			sender,
 			String.Empty,
 			0f);
-		sender.LastTickedAction=(int)BLRoleAILib.ActionType.DoBeginBattleSkillAction;
+		sender.LastTickedAction=(int)BLRoleAILib.ActionType.DoBeginBattleSkill;
 		init19=(result!=BehaveResult.Running);
 
 		if(result==BehaveResult.Success)
@@ -2052,7 +2052,7 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 
 		// Behave <Action> ID=13
 		sender.ResetAgent(
-			(int)BLRoleAILib.ActionType.DoBeginBattleSkillAction,
+			(int)BLRoleAILib.ActionType.DoBeginBattleSkill,
 			sender,
 			String.Empty,
 			0f);

@@ -1,8 +1,6 @@
-using System.Runtime.Remoting.Messaging;
 using System.Runtime.CompilerServices;
 using System;
 using Behave.Runtime;
-using Behave.Runtime.Classifications;
 
 public class BTRoleAILibT5 : Tree
 {

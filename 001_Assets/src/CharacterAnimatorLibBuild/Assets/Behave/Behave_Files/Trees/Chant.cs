@@ -591,8 +591,8 @@ public class BTCharacterAnimatorLibT2: Behave.Runtime.Tree
 		// Prepare State 
 		rst1 = true;
 		SetActiveComponent(1);
-		Behave.Runtime.BehaveResult result1 = sender.TickAgent((int)BLCharacterAnimatorLib.ActionType.IsChantAction, init1, sender, string.Empty, 0);
-		sender.LastTickedAction = (int)BLCharacterAnimatorLib.ActionType.IsChantAction;
+		Behave.Runtime.BehaveResult result1 = sender.TickAgent((int)BLCharacterAnimatorLib.ActionType.IsChant, init1, sender, string.Empty, 0);
+		sender.LastTickedAction = (int)BLCharacterAnimatorLib.ActionType.IsChant;
 		init1 = (result1!=Behave.Runtime.BehaveResult.Running);
 		// Fast Resets
 		if (result1 == Behave.Runtime.BehaveResult.Success) {
@@ -611,7 +611,7 @@ public class BTCharacterAnimatorLibT2: Behave.Runtime.Tree
 		if (!rst1) return;
 	
 		init1 = true;
-		sender.ResetAgent((int)BLCharacterAnimatorLib.ActionType.IsChantAction, sender, string.Empty, 0);
+		sender.ResetAgent((int)BLCharacterAnimatorLib.ActionType.IsChant, sender, string.Empty, 0);
 		rst1 = false;
 	}
 	int idx2;
@@ -683,8 +683,8 @@ public class BTCharacterAnimatorLibT2: Behave.Runtime.Tree
 		// Prepare State 
 		rst3 = true;
 		SetActiveComponent(3);
-		Behave.Runtime.BehaveResult result3 = sender.TickAgent((int)BLCharacterAnimatorLib.ActionType.ChantBeginAction, init3, sender, string.Empty, 0);
-		sender.LastTickedAction = (int)BLCharacterAnimatorLib.ActionType.ChantBeginAction;
+		Behave.Runtime.BehaveResult result3 = sender.TickAgent((int)BLCharacterAnimatorLib.ActionType.ChantBegin, init3, sender, string.Empty, 0);
+		sender.LastTickedAction = (int)BLCharacterAnimatorLib.ActionType.ChantBegin;
 		init3 = (result3!=Behave.Runtime.BehaveResult.Running);
 		// Fast Resets
 		if (result3 == Behave.Runtime.BehaveResult.Success) {
@@ -703,7 +703,7 @@ public class BTCharacterAnimatorLibT2: Behave.Runtime.Tree
 		if (!rst3) return;
 	
 		init3 = true;
-		sender.ResetAgent((int)BLCharacterAnimatorLib.ActionType.ChantBeginAction, sender, string.Empty, 0);
+		sender.ResetAgent((int)BLCharacterAnimatorLib.ActionType.ChantBegin, sender, string.Empty, 0);
 		rst3 = false;
 	}
 	bool rst4;
@@ -712,8 +712,8 @@ public class BTCharacterAnimatorLibT2: Behave.Runtime.Tree
 		// Prepare State 
 		rst4 = true;
 		SetActiveComponent(4);
-		Behave.Runtime.BehaveResult result4 = sender.TickAgent((int)BLCharacterAnimatorLib.ActionType.RunningCheckAction, init4, sender, string.Empty, 0);
-		sender.LastTickedAction = (int)BLCharacterAnimatorLib.ActionType.RunningCheckAction;
+		Behave.Runtime.BehaveResult result4 = sender.TickAgent((int)BLCharacterAnimatorLib.ActionType.RunningCheck, init4, sender, string.Empty, 0);
+		sender.LastTickedAction = (int)BLCharacterAnimatorLib.ActionType.RunningCheck;
 		init4 = (result4!=Behave.Runtime.BehaveResult.Running);
 		// Fast Resets
 		if (result4 == Behave.Runtime.BehaveResult.Success) {
@@ -732,7 +732,7 @@ public class BTCharacterAnimatorLibT2: Behave.Runtime.Tree
 		if (!rst4) return;
 	
 		init4 = true;
-		sender.ResetAgent((int)BLCharacterAnimatorLib.ActionType.RunningCheckAction, sender, string.Empty, 0);
+		sender.ResetAgent((int)BLCharacterAnimatorLib.ActionType.RunningCheck, sender, string.Empty, 0);
 		rst4 = false;
 	}
 	int idx5;
@@ -804,8 +804,8 @@ public class BTCharacterAnimatorLibT2: Behave.Runtime.Tree
 		// Prepare State 
 		rst6 = true;
 		SetActiveComponent(6);
-		Behave.Runtime.BehaveResult result6 = sender.TickAgent((int)BLCharacterAnimatorLib.ActionType.ChantLoopAction, init6, sender, string.Empty, 0);
-		sender.LastTickedAction = (int)BLCharacterAnimatorLib.ActionType.ChantLoopAction;
+		Behave.Runtime.BehaveResult result6 = sender.TickAgent((int)BLCharacterAnimatorLib.ActionType.ChantLoop, init6, sender, string.Empty, 0);
+		sender.LastTickedAction = (int)BLCharacterAnimatorLib.ActionType.ChantLoop;
 		init6 = (result6!=Behave.Runtime.BehaveResult.Running);
 		// Fast Resets
 		if (result6 == Behave.Runtime.BehaveResult.Success) {
@@ -824,7 +824,7 @@ public class BTCharacterAnimatorLibT2: Behave.Runtime.Tree
 		if (!rst6) return;
 	
 		init6 = true;
-		sender.ResetAgent((int)BLCharacterAnimatorLib.ActionType.ChantLoopAction, sender, string.Empty, 0);
+		sender.ResetAgent((int)BLCharacterAnimatorLib.ActionType.ChantLoop, sender, string.Empty, 0);
 		rst6 = false;
 	}
 	bool rst7;
@@ -833,8 +833,8 @@ public class BTCharacterAnimatorLibT2: Behave.Runtime.Tree
 		// Prepare State 
 		rst7 = true;
 		SetActiveComponent(7);
-		Behave.Runtime.BehaveResult result7 = sender.TickAgent((int)BLCharacterAnimatorLib.ActionType.ChantLoopCheckAction, init7, sender, string.Empty, 0);
-		sender.LastTickedAction = (int)BLCharacterAnimatorLib.ActionType.ChantLoopCheckAction;
+		Behave.Runtime.BehaveResult result7 = sender.TickAgent((int)BLCharacterAnimatorLib.ActionType.ChantLoopCheck, init7, sender, string.Empty, 0);
+		sender.LastTickedAction = (int)BLCharacterAnimatorLib.ActionType.ChantLoopCheck;
 		init7 = (result7!=Behave.Runtime.BehaveResult.Running);
 		// Fast Resets
 		if (result7 == Behave.Runtime.BehaveResult.Success) {
@@ -853,7 +853,7 @@ public class BTCharacterAnimatorLibT2: Behave.Runtime.Tree
 		if (!rst7) return;
 	
 		init7 = true;
-		sender.ResetAgent((int)BLCharacterAnimatorLib.ActionType.ChantLoopCheckAction, sender, string.Empty, 0);
+		sender.ResetAgent((int)BLCharacterAnimatorLib.ActionType.ChantLoopCheck, sender, string.Empty, 0);
 		rst7 = false;
 	}
 	int idx8;
@@ -930,8 +930,8 @@ public class BTCharacterAnimatorLibT2: Behave.Runtime.Tree
 		// Prepare State 
 		rst9 = true;
 		SetActiveComponent(9);
-		Behave.Runtime.BehaveResult result9 = sender.TickAgent((int)BLCharacterAnimatorLib.ActionType.ChantReleaseAction, init9, sender, string.Empty, 0);
-		sender.LastTickedAction = (int)BLCharacterAnimatorLib.ActionType.ChantReleaseAction;
+		Behave.Runtime.BehaveResult result9 = sender.TickAgent((int)BLCharacterAnimatorLib.ActionType.ChantRelease, init9, sender, string.Empty, 0);
+		sender.LastTickedAction = (int)BLCharacterAnimatorLib.ActionType.ChantRelease;
 		init9 = (result9!=Behave.Runtime.BehaveResult.Running);
 		// Fast Resets
 		if (result9 == Behave.Runtime.BehaveResult.Success) {
@@ -950,7 +950,7 @@ public class BTCharacterAnimatorLibT2: Behave.Runtime.Tree
 		if (!rst9) return;
 	
 		init9 = true;
-		sender.ResetAgent((int)BLCharacterAnimatorLib.ActionType.ChantReleaseAction, sender, string.Empty, 0);
+		sender.ResetAgent((int)BLCharacterAnimatorLib.ActionType.ChantRelease, sender, string.Empty, 0);
 		rst9 = false;
 	}
 	bool rst10;
@@ -959,8 +959,8 @@ public class BTCharacterAnimatorLibT2: Behave.Runtime.Tree
 		// Prepare State 
 		rst10 = true;
 		SetActiveComponent(10);
-		Behave.Runtime.BehaveResult result10 = sender.TickAgent((int)BLCharacterAnimatorLib.ActionType.RunningCheckAction, init10, sender, string.Empty, 0);
-		sender.LastTickedAction = (int)BLCharacterAnimatorLib.ActionType.RunningCheckAction;
+		Behave.Runtime.BehaveResult result10 = sender.TickAgent((int)BLCharacterAnimatorLib.ActionType.RunningCheck, init10, sender, string.Empty, 0);
+		sender.LastTickedAction = (int)BLCharacterAnimatorLib.ActionType.RunningCheck;
 		init10 = (result10!=Behave.Runtime.BehaveResult.Running);
 		// Fast Resets
 		if (result10 == Behave.Runtime.BehaveResult.Success) {
@@ -979,7 +979,7 @@ public class BTCharacterAnimatorLibT2: Behave.Runtime.Tree
 		if (!rst10) return;
 	
 		init10 = true;
-		sender.ResetAgent((int)BLCharacterAnimatorLib.ActionType.RunningCheckAction, sender, string.Empty, 0);
+		sender.ResetAgent((int)BLCharacterAnimatorLib.ActionType.RunningCheck, sender, string.Empty, 0);
 		rst10 = false;
 	}
 	bool rst11;
@@ -988,8 +988,8 @@ public class BTCharacterAnimatorLibT2: Behave.Runtime.Tree
 		// Prepare State 
 		rst11 = true;
 		SetActiveComponent(11);
-		Behave.Runtime.BehaveResult result11 = sender.TickAgent((int)BLCharacterAnimatorLib.ActionType.SkillEndAction, init11, sender, string.Empty, 0);
-		sender.LastTickedAction = (int)BLCharacterAnimatorLib.ActionType.SkillEndAction;
+		Behave.Runtime.BehaveResult result11 = sender.TickAgent((int)BLCharacterAnimatorLib.ActionType.SkillEnd, init11, sender, string.Empty, 0);
+		sender.LastTickedAction = (int)BLCharacterAnimatorLib.ActionType.SkillEnd;
 		init11 = (result11!=Behave.Runtime.BehaveResult.Running);
 		// Fast Resets
 		if (result11 == Behave.Runtime.BehaveResult.Success) {
@@ -1008,7 +1008,7 @@ public class BTCharacterAnimatorLibT2: Behave.Runtime.Tree
 		if (!rst11) return;
 	
 		init11 = true;
-		sender.ResetAgent((int)BLCharacterAnimatorLib.ActionType.SkillEndAction, sender, string.Empty, 0);
+		sender.ResetAgent((int)BLCharacterAnimatorLib.ActionType.SkillEnd, sender, string.Empty, 0);
 		rst11 = false;
 	}
 }

@@ -1,0 +1,35 @@
+using Behave.Runtime;
+using Xunit;
+using static Behave.Runtime.BehaveResult;
+using TreeType = BLCharacterAnimatorLib.TreeType;
+
+public class CharacterAnimatorLibTests
+{
+	[Fact]
+	public void BehaveTreeTicksItsActionsInTurnUntilOneDoesNotFail()
+	{
+		var agent = new Character();
+		agent.Script.Answer("TickRun", Failure).Answer("TickUniqueSkill", Failure).Answer("TickAutoSkill", Running, Success);
+		Tree tree = BLCharacterAnimatorLib.InstantiateTree(TreeType.Behave, agent);
+
+		Assert.Equal(Running, tree.Tick());
+		Assert.Equal(new[] { "InitRun", "TickRun", "ResetRun", "InitUniqueSkill", "TickUniqueSkill", "ResetUniqueSkill", "InitAutoSkill", "TickAutoSkill" }, agent.Script.Take());
+		Assert.Equal(Success, tree.Tick());
+		Assert.Equal(new[] { "TickAutoSkill", "ResetAutoSkill" }, agent.Script.Take());
+	}
+
+	[Fact]
+	public void BehaveTreeFailsWhenAllSeventeenActionsFail()
+	{
+		var agent = new Character();
+		agent.Script.Answer("TickRun", Failure).Answer("TickUniqueSkill", Failure).Answer("TickAutoSkill", Failure).Answer("Tick", Failure);
+		Tree tree = BLCharacterAnimatorLib.InstantiateTree(TreeType.Behave, agent);
+
+		Assert.Equal(Failure, tree.Tick());
+		string[] calls = agent.Script.Take();
+		Assert.Equal(9 + 14, calls.Length);
+		Assert.All(calls[9..], call => Assert.Equal("Tick", call));
+		Assert.Equal(Failure, tree.Tick());
+		Assert.Equal("InitRun", agent.Script.Take()[0]);
+	}
+}
