@@ -475,9 +475,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
             {
                 if (AIFIsChant != null) 
                 {
-					if (AIFIsChant(sender) == Behave.Runtime.BehaveResult.Success) 
+					if (AIFIsChant(sender) == Behave.Runtime.BehaveResult.Failure) 
 					{
-						result = Behave.Runtime.BehaveResult.Success;
+						result = Behave.Runtime.BehaveResult.Failure;
 						break;
 					}
 				}
@@ -486,9 +486,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
 					var generatedAgent = sender.ActiveAgent as BACharacterAnimatorLib_AttackBp;
 					if (generatedAgent != null)
 					{
-						if (generatedAgent.InitIsChantAction(sender) == Behave.Runtime.BehaveResult.Success) 
+						if (generatedAgent.InitIsChantAction(sender) == Behave.Runtime.BehaveResult.Failure) 
 						{
-							result = Behave.Runtime.BehaveResult.Success;
+							result = Behave.Runtime.BehaveResult.Failure;
 							break;
 						}
 					}
@@ -518,9 +518,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
             {
                 if (AIFChantBegin != null) 
                 {
-					if (AIFChantBegin(sender) == Behave.Runtime.BehaveResult.Success) 
+					if (AIFChantBegin(sender) == Behave.Runtime.BehaveResult.Failure) 
 					{
-						result = Behave.Runtime.BehaveResult.Success;
+						result = Behave.Runtime.BehaveResult.Failure;
 						break;
 					}
 				}
@@ -529,9 +529,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
 					var generatedAgent = sender.ActiveAgent as BACharacterAnimatorLib_AttackBp;
 					if (generatedAgent != null)
 					{
-						if (generatedAgent.InitChantBeginAction(sender) == Behave.Runtime.BehaveResult.Success) 
+						if (generatedAgent.InitChantBeginAction(sender) == Behave.Runtime.BehaveResult.Failure) 
 						{
-							result = Behave.Runtime.BehaveResult.Success;
+							result = Behave.Runtime.BehaveResult.Failure;
 							break;
 						}
 					}
@@ -561,9 +561,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
             {
                 if (AIFRunningCheck != null) 
                 {
-					if (AIFRunningCheck(sender) == Behave.Runtime.BehaveResult.Success) 
+					if (AIFRunningCheck(sender) == Behave.Runtime.BehaveResult.Failure) 
 					{
-						result = Behave.Runtime.BehaveResult.Success;
+						result = Behave.Runtime.BehaveResult.Failure;
 						break;
 					}
 				}
@@ -572,9 +572,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
 					var generatedAgent = sender.ActiveAgent as BACharacterAnimatorLib_AttackBp;
 					if (generatedAgent != null)
 					{
-						if (generatedAgent.InitRunningCheckAction(sender) == Behave.Runtime.BehaveResult.Success) 
+						if (generatedAgent.InitRunningCheckAction(sender) == Behave.Runtime.BehaveResult.Failure) 
 						{
-							result = Behave.Runtime.BehaveResult.Success;
+							result = Behave.Runtime.BehaveResult.Failure;
 							break;
 						}
 					}
@@ -604,9 +604,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
             {
                 if (AIFChantLoop != null) 
                 {
-					if (AIFChantLoop(sender) == Behave.Runtime.BehaveResult.Success) 
+					if (AIFChantLoop(sender) == Behave.Runtime.BehaveResult.Failure) 
 					{
-						result = Behave.Runtime.BehaveResult.Success;
+						result = Behave.Runtime.BehaveResult.Failure;
 						break;
 					}
 				}
@@ -615,9 +615,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
 					var generatedAgent = sender.ActiveAgent as BACharacterAnimatorLib_AttackBp;
 					if (generatedAgent != null)
 					{
-						if (generatedAgent.InitChantLoopAction(sender) == Behave.Runtime.BehaveResult.Success) 
+						if (generatedAgent.InitChantLoopAction(sender) == Behave.Runtime.BehaveResult.Failure) 
 						{
-							result = Behave.Runtime.BehaveResult.Success;
+							result = Behave.Runtime.BehaveResult.Failure;
 							break;
 						}
 					}
@@ -647,9 +647,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
             {
                 if (AIFChantLoopCheck != null) 
                 {
-					if (AIFChantLoopCheck(sender) == Behave.Runtime.BehaveResult.Success) 
+					if (AIFChantLoopCheck(sender) == Behave.Runtime.BehaveResult.Failure) 
 					{
-						result = Behave.Runtime.BehaveResult.Success;
+						result = Behave.Runtime.BehaveResult.Failure;
 						break;
 					}
 				}
@@ -658,9 +658,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
 					var generatedAgent = sender.ActiveAgent as BACharacterAnimatorLib_AttackBp;
 					if (generatedAgent != null)
 					{
-						if (generatedAgent.InitChantLoopCheckAction(sender) == Behave.Runtime.BehaveResult.Success) 
+						if (generatedAgent.InitChantLoopCheckAction(sender) == Behave.Runtime.BehaveResult.Failure) 
 						{
-							result = Behave.Runtime.BehaveResult.Success;
+							result = Behave.Runtime.BehaveResult.Failure;
 							break;
 						}
 					}
@@ -690,9 +690,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
             {
                 if (AIFChantRelease != null) 
                 {
-					if (AIFChantRelease(sender) == Behave.Runtime.BehaveResult.Success) 
+					if (AIFChantRelease(sender) == Behave.Runtime.BehaveResult.Failure) 
 					{
-						result = Behave.Runtime.BehaveResult.Success;
+						result = Behave.Runtime.BehaveResult.Failure;
 						break;
 					}
 				}
@@ -701,9 +701,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
 					var generatedAgent = sender.ActiveAgent as BACharacterAnimatorLib_AttackBp;
 					if (generatedAgent != null)
 					{
-						if (generatedAgent.InitChantReleaseAction(sender) == Behave.Runtime.BehaveResult.Success) 
+						if (generatedAgent.InitChantReleaseAction(sender) == Behave.Runtime.BehaveResult.Failure) 
 						{
-							result = Behave.Runtime.BehaveResult.Success;
+							result = Behave.Runtime.BehaveResult.Failure;
 							break;
 						}
 					}
@@ -733,9 +733,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
             {
                 if (AIFSkillEnd != null) 
                 {
-					if (AIFSkillEnd(sender) == Behave.Runtime.BehaveResult.Success) 
+					if (AIFSkillEnd(sender) == Behave.Runtime.BehaveResult.Failure) 
 					{
-						result = Behave.Runtime.BehaveResult.Success;
+						result = Behave.Runtime.BehaveResult.Failure;
 						break;
 					}
 				}
@@ -744,9 +744,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
 					var generatedAgent = sender.ActiveAgent as BACharacterAnimatorLib_AttackBp;
 					if (generatedAgent != null)
 					{
-						if (generatedAgent.InitSkillEndAction(sender) == Behave.Runtime.BehaveResult.Success) 
+						if (generatedAgent.InitSkillEndAction(sender) == Behave.Runtime.BehaveResult.Failure) 
 						{
-							result = Behave.Runtime.BehaveResult.Success;
+							result = Behave.Runtime.BehaveResult.Failure;
 							break;
 						}
 					}
@@ -776,9 +776,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
             {
                 if (AIFIsNormal != null) 
                 {
-					if (AIFIsNormal(sender) == Behave.Runtime.BehaveResult.Success) 
+					if (AIFIsNormal(sender) == Behave.Runtime.BehaveResult.Failure) 
 					{
-						result = Behave.Runtime.BehaveResult.Success;
+						result = Behave.Runtime.BehaveResult.Failure;
 						break;
 					}
 				}
@@ -787,9 +787,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
 					var generatedAgent = sender.ActiveAgent as BACharacterAnimatorLib_AttackBp;
 					if (generatedAgent != null)
 					{
-						if (generatedAgent.InitIsNormalAction(sender) == Behave.Runtime.BehaveResult.Success) 
+						if (generatedAgent.InitIsNormalAction(sender) == Behave.Runtime.BehaveResult.Failure) 
 						{
-							result = Behave.Runtime.BehaveResult.Success;
+							result = Behave.Runtime.BehaveResult.Failure;
 							break;
 						}
 					}
@@ -819,9 +819,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
             {
                 if (AIFNormalRelease != null) 
                 {
-					if (AIFNormalRelease(sender) == Behave.Runtime.BehaveResult.Success) 
+					if (AIFNormalRelease(sender) == Behave.Runtime.BehaveResult.Failure) 
 					{
-						result = Behave.Runtime.BehaveResult.Success;
+						result = Behave.Runtime.BehaveResult.Failure;
 						break;
 					}
 				}
@@ -830,9 +830,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
 					var generatedAgent = sender.ActiveAgent as BACharacterAnimatorLib_AttackBp;
 					if (generatedAgent != null)
 					{
-						if (generatedAgent.InitNormalReleaseAction(sender) == Behave.Runtime.BehaveResult.Success) 
+						if (generatedAgent.InitNormalReleaseAction(sender) == Behave.Runtime.BehaveResult.Failure) 
 						{
-							result = Behave.Runtime.BehaveResult.Success;
+							result = Behave.Runtime.BehaveResult.Failure;
 							break;
 						}
 					}
@@ -862,9 +862,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
             {
                 if (AIFIsGuide != null) 
                 {
-					if (AIFIsGuide(sender) == Behave.Runtime.BehaveResult.Success) 
+					if (AIFIsGuide(sender) == Behave.Runtime.BehaveResult.Failure) 
 					{
-						result = Behave.Runtime.BehaveResult.Success;
+						result = Behave.Runtime.BehaveResult.Failure;
 						break;
 					}
 				}
@@ -873,9 +873,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
 					var generatedAgent = sender.ActiveAgent as BACharacterAnimatorLib_AttackBp;
 					if (generatedAgent != null)
 					{
-						if (generatedAgent.InitIsGuideAction(sender) == Behave.Runtime.BehaveResult.Success) 
+						if (generatedAgent.InitIsGuideAction(sender) == Behave.Runtime.BehaveResult.Failure) 
 						{
-							result = Behave.Runtime.BehaveResult.Success;
+							result = Behave.Runtime.BehaveResult.Failure;
 							break;
 						}
 					}
@@ -905,9 +905,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
             {
                 if (AIFGuideBegin != null) 
                 {
-					if (AIFGuideBegin(sender) == Behave.Runtime.BehaveResult.Success) 
+					if (AIFGuideBegin(sender) == Behave.Runtime.BehaveResult.Failure) 
 					{
-						result = Behave.Runtime.BehaveResult.Success;
+						result = Behave.Runtime.BehaveResult.Failure;
 						break;
 					}
 				}
@@ -916,9 +916,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
 					var generatedAgent = sender.ActiveAgent as BACharacterAnimatorLib_AttackBp;
 					if (generatedAgent != null)
 					{
-						if (generatedAgent.InitGuideBeginAction(sender) == Behave.Runtime.BehaveResult.Success) 
+						if (generatedAgent.InitGuideBeginAction(sender) == Behave.Runtime.BehaveResult.Failure) 
 						{
-							result = Behave.Runtime.BehaveResult.Success;
+							result = Behave.Runtime.BehaveResult.Failure;
 							break;
 						}
 					}
@@ -948,9 +948,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
             {
                 if (AIFGuideLoop != null) 
                 {
-					if (AIFGuideLoop(sender) == Behave.Runtime.BehaveResult.Success) 
+					if (AIFGuideLoop(sender) == Behave.Runtime.BehaveResult.Failure) 
 					{
-						result = Behave.Runtime.BehaveResult.Success;
+						result = Behave.Runtime.BehaveResult.Failure;
 						break;
 					}
 				}
@@ -959,9 +959,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
 					var generatedAgent = sender.ActiveAgent as BACharacterAnimatorLib_AttackBp;
 					if (generatedAgent != null)
 					{
-						if (generatedAgent.InitGuideLoopAction(sender) == Behave.Runtime.BehaveResult.Success) 
+						if (generatedAgent.InitGuideLoopAction(sender) == Behave.Runtime.BehaveResult.Failure) 
 						{
-							result = Behave.Runtime.BehaveResult.Success;
+							result = Behave.Runtime.BehaveResult.Failure;
 							break;
 						}
 					}
@@ -991,9 +991,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
             {
                 if (AIFGuideLoopCheck != null) 
                 {
-					if (AIFGuideLoopCheck(sender) == Behave.Runtime.BehaveResult.Success) 
+					if (AIFGuideLoopCheck(sender) == Behave.Runtime.BehaveResult.Failure) 
 					{
-						result = Behave.Runtime.BehaveResult.Success;
+						result = Behave.Runtime.BehaveResult.Failure;
 						break;
 					}
 				}
@@ -1002,9 +1002,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
 					var generatedAgent = sender.ActiveAgent as BACharacterAnimatorLib_AttackBp;
 					if (generatedAgent != null)
 					{
-						if (generatedAgent.InitGuideLoopCheckAction(sender) == Behave.Runtime.BehaveResult.Success) 
+						if (generatedAgent.InitGuideLoopCheckAction(sender) == Behave.Runtime.BehaveResult.Failure) 
 						{
-							result = Behave.Runtime.BehaveResult.Success;
+							result = Behave.Runtime.BehaveResult.Failure;
 							break;
 						}
 					}
@@ -1034,9 +1034,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
             {
                 if (AIFGuideRelease != null) 
                 {
-					if (AIFGuideRelease(sender) == Behave.Runtime.BehaveResult.Success) 
+					if (AIFGuideRelease(sender) == Behave.Runtime.BehaveResult.Failure) 
 					{
-						result = Behave.Runtime.BehaveResult.Success;
+						result = Behave.Runtime.BehaveResult.Failure;
 						break;
 					}
 				}
@@ -1045,9 +1045,9 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
 					var generatedAgent = sender.ActiveAgent as BACharacterAnimatorLib_AttackBp;
 					if (generatedAgent != null)
 					{
-						if (generatedAgent.InitGuideReleaseAction(sender) == Behave.Runtime.BehaveResult.Success) 
+						if (generatedAgent.InitGuideReleaseAction(sender) == Behave.Runtime.BehaveResult.Failure) 
 						{
-							result = Behave.Runtime.BehaveResult.Success;
+							result = Behave.Runtime.BehaveResult.Failure;
 							break;
 						}
 					}
@@ -1073,7 +1073,7 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
             break;
         default:
             Behave.Runtime.Resources.LogError("Tree evaluation error: Invalid ID: " + id);
-            result = Behave.Runtime.BehaveResult.Success;
+            result = Behave.Runtime.BehaveResult.Failure;
             break;
         }
         

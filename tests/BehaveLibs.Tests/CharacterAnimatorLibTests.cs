@@ -32,4 +32,31 @@ public class CharacterAnimatorLibTests
 		Assert.Equal(Failure, tree.Tick());
 		Assert.Equal("InitRun", agent.Script.Take()[0]);
 	}
+
+	[Fact]
+	public void AttackTreeRunsTheNormalSubTreeThenGoesOnIntoChant()
+	{
+		var agent = new Animator();
+		agent.Script.Answer("TickNormalRelease", Running, Success).Answer("TickIsChant", Failure);
+		Tree tree = BLCharacterAnimatorLib.InstantiateTree(TreeType.Attack, agent);
+
+		Assert.Equal(Running, tree.Tick());
+		Assert.Equal(new[] { "InitIsNormal", "TickIsNormal", "TickNormalRelease" }, agent.Script.Take());
+		Assert.Equal(Failure, tree.Tick());
+		Assert.Equal(new[] { "TickNormalRelease", "ResetNormalRelease", "TickRunningCheck", "TickSkillEnd", "TickIsChant" }, agent.Script.Take());
+	}
+
+	//! Attack hooks a blueprint agent directly, Normal a reflected one.
+	[Theory]
+	[InlineData(TreeType.Attack)]
+	[InlineData(TreeType.Normal)]
+	public void AnActionWhoseInitFailsFailsWithoutItsTick(TreeType type)
+	{
+		var agent = new Animator();
+		agent.Script.Answer("InitIsNormal", Failure);
+		Tree tree = BLCharacterAnimatorLib.InstantiateTree(type, agent);
+
+		Assert.Equal(Failure, tree.Tick());
+		Assert.Equal(new[] { "InitIsNormal" }, agent.Script.Take());
+	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Behave.Runtime;
 using Xunit;
 
@@ -32,5 +33,19 @@ public class LibraryTests
 		Assert.True(BLRoleAILib.IsAction(action) && !BLRoleAILib.IsDecorator(action));
 		Assert.True(BLRoleAILib.IsDecorator(decorator) && !BLRoleAILib.IsAction(decorator));
 		Assert.False(BLRoleAILib.IsAction(decorator + 1) || BLRoleAILib.IsDecorator(decorator + 1));
+	}
+
+	[Fact]
+	public void EveryTreeFailsAnUnknownActionId()
+	{
+		var trees = new List<Tree>();
+		foreach (BLCharacterAnimatorLib.TreeType type in Enum.GetValues(typeof(BLCharacterAnimatorLib.TreeType)))
+			trees.Add(BLCharacterAnimatorLib.InstantiateTree(type, (IAgent)new Animator()));
+		foreach (BLRoleAILib.TreeType type in Enum.GetValues(typeof(BLRoleAILib.TreeType)))
+			trees.Add(BLRoleAILib.InstantiateTree(type, (IAgent)new PlayerAgent()));
+		trees.RemoveAll(tree => tree == null);
+
+		Assert.Equal(11, trees.Count);
+		Assert.All(trees, tree => Assert.Equal(BehaveResult.Failure, tree.TickAgent(999, true, tree, string.Empty, 0f)));
 	}
 }
