@@ -59,4 +59,68 @@ public class CharacterAnimatorLibTests
 		Assert.Equal(Failure, tree.Tick());
 		Assert.Equal(new[] { "InitIsNormal" }, agent.Script.Take());
 	}
+
+	[Theory]
+	[InlineData(TreeType.Normal, "InitIsNormal TickIsNormal TickNormalRelease ResetNormalRelease TickRunningCheck TickSkillEnd")]
+	[InlineData(TreeType.Chant, "TickIsChant TickChantBegin TickRunningCheck TickChantLoop TickChantLoopCheck TickChantRelease TickRunningCheck TickSkillEnd")]
+	[InlineData(TreeType.Guide, "TickIsGuide TickGuideBegin TickRunningCheck TickGuideLoop TickGuideLoopCheck TickGuideRelease TickRunningCheck TickSkillEnd")]
+	public void SkillTreesTickAReflectedAgentInTheirOrder(TreeType type, string order)
+	{
+		var agent = new Animator();
+		Tree tree = BLCharacterAnimatorLib.InstantiateTree(type, (IAgent)agent);
+
+		Assert.Equal(Success, tree.Tick());
+		Assert.Equal(order.Split(' '), agent.Script.Take());
+		agent.Script.Answer("TickSkillEnd", Failure);
+		Assert.Equal(Failure, tree.Tick());
+		Assert.Equal(order.Split(' '), agent.Script.Take());
+	}
+
+	[Fact]
+	public void ResetInterruptsTheRunningActionAndTheTreeStartsAgain()
+	{
+		var agent = new Animator();
+		agent.Script.Answer("TickNormalRelease", Running);
+		Tree tree = BLCharacterAnimatorLib.InstantiateTree(TreeType.Normal, (IAgent)agent);
+		Assert.Equal(Running, tree.Tick());
+		agent.Script.Take();
+
+		tree.Reset();
+		Assert.Equal(new[] { "ResetNormalRelease" }, agent.Script.Take());
+		Assert.Equal(Running, tree.Tick());
+		Assert.Equal(new[] { "InitIsNormal", "TickIsNormal", "TickNormalRelease" }, agent.Script.Take());
+	}
+
+	class ResettingAnimator : Animator
+	{
+		public override BehaveResult TickNormalReleaseAction(Tree sender)
+		{
+			sender.Reset();
+			return base.TickNormalReleaseAction(sender);
+		}
+	}
+
+	[Fact]
+	public void ResetAskedForDuringATickTakesEffectWhenTheTickEnds()
+	{
+		var agent = new ResettingAnimator();
+		agent.Script.Answer("TickNormalRelease", Running);
+		Tree tree = BLCharacterAnimatorLib.InstantiateTree(TreeType.Normal, (IAgent)agent);
+
+		Assert.Equal(Running, tree.Tick());
+		Assert.Equal(new[] { "InitIsNormal", "TickIsNormal", "TickNormalRelease", "ResetNormalRelease" }, agent.Script.Take());
+		tree.Tick();
+		Assert.Equal("InitIsNormal", agent.Script.Take()[0]);
+	}
+
+	[Fact]
+	public void AnUnhookedAgentIsTickedThroughItsTick()
+	{
+		var agent = new Animator();
+		Tree tree = BLCharacterAnimatorLib.InstantiateTree(TreeType.Normal, (IAgent)agent);
+
+		tree.ResetForwards(agent);
+		Assert.Equal(Success, tree.Tick());
+		Assert.Equal(new[] { "Tick", "Tick", "Tick", "Tick" }, agent.Script.Take());
+	}
 }
