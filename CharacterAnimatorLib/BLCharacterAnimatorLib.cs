@@ -1,4 +1,3 @@
-using System;
 using Behave.Runtime;
 
 public class BLCharacterAnimatorLib {

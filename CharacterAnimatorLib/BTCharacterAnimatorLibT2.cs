@@ -8,11 +8,6 @@ public class BTCharacterAnimatorLibT2: Behave.Runtime.Tree
 	{
 		Behave.Runtime.Core.Init();
 	
-		// Init  Tree Members
-		if (resetRequest)  
-		{
-		} 
-	
 		// Ready Tree
 		base.Init(agent);
 		

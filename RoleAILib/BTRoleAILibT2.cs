@@ -1,14 +1,8 @@
 using System;
-using Behave;
 using Behave.Runtime;
 
 public class BTRoleAILibT2 : Behave.Runtime.Tree
 {
-	#region prototypes
-
-	
-	#endregion
-	
 	#region library information
 	
 	public override Type LibraryActions
@@ -46,7 +40,6 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 		init19=true;
 		
 		Behave.Runtime.Core.Init();
-		if(resetRequest){}
 		base.Init(agent);
 		if(reflectAgent)
 		{
