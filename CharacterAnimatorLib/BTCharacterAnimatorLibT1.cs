@@ -313,377 +313,377 @@ public class BTCharacterAnimatorLibT1 : Tree
 		switch(id)
 		{
 		case (int)BLCharacterAnimatorLib.ActionType.Run :
-			if(init && AIFRun != null && AIFRun((Tree)sender) == BehaveResult.Failure)
+			if(init && AIFRun != null && AIFRun(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
-			else if(init && AIFRun == null && generatedAgent != null && generatedAgent.InitRunAction((Tree)sender) == BehaveResult.Failure)
+			else if(init && AIFRun == null && generatedAgent != null && generatedAgent.InitRunAction(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
 			else if(ATFRun != null)
 			{
-				result = ATFRun((Tree)sender);
+				result = ATFRun(sender);
 			}
 			else if(generatedAgent != null)
 			{
-				result = generatedAgent.TickRunAction((Tree)sender);
+				result = generatedAgent.TickRunAction(sender);
 			}
 			else
 			{
-				result = sender.ActiveAgent.Tick((Tree)sender);
+				result = sender.ActiveAgent.Tick(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.UniqueSkill :
-			if(init && AIFUniqueSkill != null && AIFUniqueSkill((Tree)sender) == BehaveResult.Failure)
+			if(init && AIFUniqueSkill != null && AIFUniqueSkill(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
-			else if(init && AIFUniqueSkill == null && generatedAgent != null && generatedAgent.InitUniqueSkillAction((Tree)sender) == BehaveResult.Failure)
+			else if(init && AIFUniqueSkill == null && generatedAgent != null && generatedAgent.InitUniqueSkillAction(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
 			else if(ATFUniqueSkill != null)
 			{
-				result = ATFUniqueSkill((Tree)sender);
+				result = ATFUniqueSkill(sender);
 			}
 			else if(generatedAgent != null)
 			{
-				result = generatedAgent.TickUniqueSkillAction((Tree)sender);
+				result = generatedAgent.TickUniqueSkillAction(sender);
 			}
 			else
 			{
-				result = sender.ActiveAgent.Tick((Tree)sender);
+				result = sender.ActiveAgent.Tick(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.AutoSkill :
-			if(init && AIFAutoSkill != null && AIFAutoSkill((Tree)sender) == BehaveResult.Failure)
+			if(init && AIFAutoSkill != null && AIFAutoSkill(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
-			else if(init && AIFAutoSkill == null && generatedAgent != null && generatedAgent.InitAutoSkillAction((Tree)sender) == BehaveResult.Failure)
+			else if(init && AIFAutoSkill == null && generatedAgent != null && generatedAgent.InitAutoSkillAction(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
 			else if(ATFAutoSkill != null)
 			{
-				result = ATFAutoSkill((Tree)sender);
+				result = ATFAutoSkill(sender);
 			}
 			else if(generatedAgent != null)
 			{
-				result = generatedAgent.TickAutoSkillAction((Tree)sender);
+				result = generatedAgent.TickAutoSkillAction(sender);
 			}
 			else
 			{
-				result = sender.ActiveAgent.Tick((Tree)sender);
+				result = sender.ActiveAgent.Tick(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.Idle :
-			if(init && AIFIdle != null && AIFIdle((Tree)sender) == BehaveResult.Failure)
+			if(init && AIFIdle != null && AIFIdle(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
-			else if(init && AIFIdle == null && generatedAgent != null && generatedAgent.InitIdleAction((Tree)sender) == BehaveResult.Failure)
+			else if(init && AIFIdle == null && generatedAgent != null && generatedAgent.InitIdleAction(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
 			else if(ATFIdle != null)
 			{
-				result = ATFIdle((Tree)sender);
+				result = ATFIdle(sender);
 			}
 			else if(generatedAgent != null)
 			{
-				result = generatedAgent.TickIdleAction((Tree)sender);
+				result = generatedAgent.TickIdleAction(sender);
 			}
 			else
 			{
-				result = sender.ActiveAgent.Tick((Tree)sender);
+				result = sender.ActiveAgent.Tick(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.Die :
-			if(init && AIFDie != null && AIFDie((Tree)sender) == BehaveResult.Failure)
+			if(init && AIFDie != null && AIFDie(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
-			else if(init && AIFDie == null && generatedAgent != null && generatedAgent.InitDieAction((Tree)sender) == BehaveResult.Failure)
+			else if(init && AIFDie == null && generatedAgent != null && generatedAgent.InitDieAction(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
 			else if(ATFDie != null)
 			{
-				result = ATFDie((Tree)sender);
+				result = ATFDie(sender);
 			}
 			else if(generatedAgent != null)
 			{
-				result = generatedAgent.TickDieAction((Tree)sender);
+				result = generatedAgent.TickDieAction(sender);
 			}
 			else
 			{
-				result = sender.ActiveAgent.Tick((Tree)sender);
+				result = sender.ActiveAgent.Tick(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.Hide :
-			if(init && AIFHide != null && AIFHide((Tree)sender) == BehaveResult.Failure)
+			if(init && AIFHide != null && AIFHide(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
-			else if(init && AIFHide == null && generatedAgent != null && generatedAgent.InitHideAction((Tree)sender) == BehaveResult.Failure)
+			else if(init && AIFHide == null && generatedAgent != null && generatedAgent.InitHideAction(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
 			else if(ATFHide != null)
 			{
-				result = ATFHide((Tree)sender);
+				result = ATFHide(sender);
 			}
 			else if(generatedAgent != null)
 			{
-				result = generatedAgent.TickHideAction((Tree)sender);
+				result = generatedAgent.TickHideAction(sender);
 			}
 			else
 			{
-				result = sender.ActiveAgent.Tick((Tree)sender);
+				result = sender.ActiveAgent.Tick(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.Enter :
-			if(init && AIFEnter != null && AIFEnter((Tree)sender) == BehaveResult.Failure)
+			if(init && AIFEnter != null && AIFEnter(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
-			else if(init && AIFEnter == null && generatedAgent != null && generatedAgent.InitEnterAction((Tree)sender) == BehaveResult.Failure)
+			else if(init && AIFEnter == null && generatedAgent != null && generatedAgent.InitEnterAction(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
 			else if(ATFEnter != null)
 			{
-				result = ATFEnter((Tree)sender);
+				result = ATFEnter(sender);
 			}
 			else if(generatedAgent != null)
 			{
-				result = generatedAgent.TickEnterAction((Tree)sender);
+				result = generatedAgent.TickEnterAction(sender);
 			}
 			else
 			{
-				result = sender.ActiveAgent.Tick((Tree)sender);
+				result = sender.ActiveAgent.Tick(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.TransferCheck :
-			if(init && AIFTransferCheck != null && AIFTransferCheck((Tree)sender) == BehaveResult.Failure)
+			if(init && AIFTransferCheck != null && AIFTransferCheck(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
-			else if(init && AIFTransferCheck == null && generatedAgent != null && generatedAgent.InitTransferCheckAction((Tree)sender) == BehaveResult.Failure)
+			else if(init && AIFTransferCheck == null && generatedAgent != null && generatedAgent.InitTransferCheckAction(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
 			else if(ATFTransferCheck != null)
 			{
-				result = ATFTransferCheck((Tree)sender);
+				result = ATFTransferCheck(sender);
 			}
 			else if(generatedAgent != null)
 			{
-				result = generatedAgent.TickTransferCheckAction((Tree)sender);
+				result = generatedAgent.TickTransferCheckAction(sender);
 			}
 			else
 			{
-				result = sender.ActiveAgent.Tick((Tree)sender);
+				result = sender.ActiveAgent.Tick(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.Repeat :
-			if(init && AIFRepeat != null && AIFRepeat((Tree)sender) == BehaveResult.Failure)
+			if(init && AIFRepeat != null && AIFRepeat(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
-			else if(init && AIFRepeat == null && generatedAgent != null && generatedAgent.InitRepeatAction((Tree)sender) == BehaveResult.Failure)
+			else if(init && AIFRepeat == null && generatedAgent != null && generatedAgent.InitRepeatAction(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
 			else if(ATFRepeat != null)
 			{
-				result = ATFRepeat((Tree)sender);
+				result = ATFRepeat(sender);
 			}
 			else if(generatedAgent != null)
 			{
-				result = generatedAgent.TickRepeatAction((Tree)sender);
+				result = generatedAgent.TickRepeatAction(sender);
 			}
 			else
 			{
-				result = sender.ActiveAgent.Tick((Tree)sender);
+				result = sender.ActiveAgent.Tick(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.Hurt :
-			if(init && AIFHurt != null && AIFHurt((Tree)sender) == BehaveResult.Failure)
+			if(init && AIFHurt != null && AIFHurt(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
-			else if(init && AIFHurt == null && generatedAgent != null && generatedAgent.InitHurtAction((Tree)sender) == BehaveResult.Failure)
+			else if(init && AIFHurt == null && generatedAgent != null && generatedAgent.InitHurtAction(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
 			else if(ATFHurt != null)
 			{
-				result = ATFHurt((Tree)sender);
+				result = ATFHurt(sender);
 			}
 			else if(generatedAgent != null)
 			{
-				result = generatedAgent.TickHurtAction((Tree)sender);
+				result = generatedAgent.TickHurtAction(sender);
 			}
 			else
 			{
-				result = sender.ActiveAgent.Tick((Tree)sender);
+				result = sender.ActiveAgent.Tick(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.Win :
-			if(init && AIFWin != null && AIFWin((Tree)sender) == BehaveResult.Failure)
+			if(init && AIFWin != null && AIFWin(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
-			else if(init && AIFWin == null && generatedAgent != null && generatedAgent.InitWinAction((Tree)sender) == BehaveResult.Failure)
+			else if(init && AIFWin == null && generatedAgent != null && generatedAgent.InitWinAction(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
 			else if(ATFWin != null)
 			{
-				result = ATFWin((Tree)sender);
+				result = ATFWin(sender);
 			}
 			else if(generatedAgent != null)
 			{
-				result = generatedAgent.TickWinAction((Tree)sender);
+				result = generatedAgent.TickWinAction(sender);
 			}
 			else
 			{
-				result = sender.ActiveAgent.Tick((Tree)sender);
+				result = sender.ActiveAgent.Tick(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.Magic :
-			if(init && AIFMagic != null && AIFMagic((Tree)sender) == BehaveResult.Failure)
+			if(init && AIFMagic != null && AIFMagic(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
-			else if(init && AIFMagic == null && generatedAgent != null && generatedAgent.InitMagicAction((Tree)sender) == BehaveResult.Failure)
+			else if(init && AIFMagic == null && generatedAgent != null && generatedAgent.InitMagicAction(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
 			else if(ATFMagic != null)
 			{
-				result = ATFMagic((Tree)sender);
+				result = ATFMagic(sender);
 			}
 			else if(generatedAgent != null)
 			{
-				result = generatedAgent.TickMagicAction((Tree)sender);
+				result = generatedAgent.TickMagicAction(sender);
 			}
 			else
 			{
-				result = sender.ActiveAgent.Tick((Tree)sender);
+				result = sender.ActiveAgent.Tick(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.Dismiss :
-			if(init && AIFDismiss != null && AIFDismiss((Tree)sender) == BehaveResult.Failure)
+			if(init && AIFDismiss != null && AIFDismiss(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
-			else if(init && AIFDismiss == null && generatedAgent != null && generatedAgent.InitDismissAction((Tree)sender) == BehaveResult.Failure)
+			else if(init && AIFDismiss == null && generatedAgent != null && generatedAgent.InitDismissAction(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
 			else if(ATFDismiss != null)
 			{
-				result = ATFDismiss((Tree)sender);
+				result = ATFDismiss(sender);
 			}
 			else if(generatedAgent != null)
 			{
-				result = generatedAgent.TickDismissAction((Tree)sender);
+				result = generatedAgent.TickDismissAction(sender);
 			}
 			else
 			{
-				result = sender.ActiveAgent.Tick((Tree)sender);
+				result = sender.ActiveAgent.Tick(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.Attack :
-			if(init && AIFAttack != null && AIFAttack((Tree)sender) == BehaveResult.Failure)
+			if(init && AIFAttack != null && AIFAttack(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
-			else if(init && AIFAttack == null && generatedAgent != null && generatedAgent.InitAttackAction((Tree)sender) == BehaveResult.Failure)
+			else if(init && AIFAttack == null && generatedAgent != null && generatedAgent.InitAttackAction(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
 			else if(ATFAttack != null)
 			{
-				result = ATFAttack((Tree)sender);
+				result = ATFAttack(sender);
 			}
 			else if(generatedAgent != null)
 			{
-				result = generatedAgent.TickAttackAction((Tree)sender);
+				result = generatedAgent.TickAttackAction(sender);
 			}
 			else
 			{
-				result = sender.ActiveAgent.Tick((Tree)sender);
+				result = sender.ActiveAgent.Tick(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.StartSkill :
-			if(init && AIFStartSkill != null && AIFStartSkill((Tree)sender) == BehaveResult.Failure)
+			if(init && AIFStartSkill != null && AIFStartSkill(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
-			else if(init && AIFStartSkill == null && generatedAgent != null && generatedAgent.InitStartSkillAction((Tree)sender) == BehaveResult.Failure)
+			else if(init && AIFStartSkill == null && generatedAgent != null && generatedAgent.InitStartSkillAction(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
 			else if(ATFStartSkill != null)
 			{
-				result = ATFStartSkill((Tree)sender);
+				result = ATFStartSkill(sender);
 			}
 			else if(generatedAgent != null)
 			{
-				result = generatedAgent.TickStartSkillAction((Tree)sender);
+				result = generatedAgent.TickStartSkillAction(sender);
 			}
 			else
 			{
-				result = sender.ActiveAgent.Tick((Tree)sender);
+				result = sender.ActiveAgent.Tick(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.ForcePlay :
-			if(init && AIFForcePlay != null && AIFForcePlay((Tree)sender) == BehaveResult.Failure)
+			if(init && AIFForcePlay != null && AIFForcePlay(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
-			else if(init && AIFForcePlay == null && generatedAgent != null && generatedAgent.InitForcePlayAction((Tree)sender) == BehaveResult.Failure)
+			else if(init && AIFForcePlay == null && generatedAgent != null && generatedAgent.InitForcePlayAction(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
 			else if(ATFForcePlay != null)
 			{
-				result = ATFForcePlay((Tree)sender);
+				result = ATFForcePlay(sender);
 			}
 			else if(generatedAgent != null)
 			{
-				result = generatedAgent.TickForcePlayAction((Tree)sender);
+				result = generatedAgent.TickForcePlayAction(sender);
 			}
 			else
 			{
-				result = sender.ActiveAgent.Tick((Tree)sender);
+				result = sender.ActiveAgent.Tick(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.BeginBattleSkill :
-			if(init && AIFBeginBattleSkill != null && AIFBeginBattleSkill((Tree)sender) == BehaveResult.Failure)
+			if(init && AIFBeginBattleSkill != null && AIFBeginBattleSkill(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
-			else if(init && AIFBeginBattleSkill == null && generatedAgent != null && generatedAgent.InitBeginBattleSkillAction((Tree)sender) == BehaveResult.Failure)
+			else if(init && AIFBeginBattleSkill == null && generatedAgent != null && generatedAgent.InitBeginBattleSkillAction(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
 			else if(ATFBeginBattleSkill != null)
 			{
-				result = ATFBeginBattleSkill((Tree)sender);
+				result = ATFBeginBattleSkill(sender);
 			}
 			else if(generatedAgent != null)
 			{
-				result = generatedAgent.TickBeginBattleSkillAction((Tree)sender);
+				result = generatedAgent.TickBeginBattleSkillAction(sender);
 			}
 			else
 			{
-				result = sender.ActiveAgent.Tick((Tree)sender);
+				result = sender.ActiveAgent.Tick(sender);
 			}
 			break;
 		default :
@@ -709,209 +709,209 @@ public class BTCharacterAnimatorLibT1 : Tree
 		case (int)BLCharacterAnimatorLib.ActionType.Run : 
 			if(ARFRun != null)
 			{
-				ARFRun((Tree)sender);
+				ARFRun(sender);
 				activeID = -1;
 				return;
 			}
 			if(generatedAgent != null)
 			{
-				generatedAgent.ResetRunAction((Tree)sender);
+				generatedAgent.ResetRunAction(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.UniqueSkill : 
 			if(ARFUniqueSkill != null)
 			{
-				ARFUniqueSkill((Tree)sender);
+				ARFUniqueSkill(sender);
 				activeID = -1;
 				return;
 			}
 			if(generatedAgent != null)
 			{
-				generatedAgent.ResetUniqueSkillAction((Tree)sender);
+				generatedAgent.ResetUniqueSkillAction(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.AutoSkill : 
 			if(ARFAutoSkill != null)
 			{
-				ARFAutoSkill((Tree)sender);
+				ARFAutoSkill(sender);
 				activeID = -1;
 				return;
 			}
 			if(generatedAgent != null)
 			{
-				generatedAgent.ResetAutoSkillAction((Tree)sender);
+				generatedAgent.ResetAutoSkillAction(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.Idle : 
 			if(ARFIdle != null)
 			{
-				ARFIdle((Tree)sender);
+				ARFIdle(sender);
 				activeID = -1;
 				return;
 			}
 			if(generatedAgent != null)
 			{
-				generatedAgent.ResetIdleAction((Tree)sender);
+				generatedAgent.ResetIdleAction(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.Die : 
 			if(ARFDie != null)
 			{
-				ARFDie((Tree)sender);
+				ARFDie(sender);
 				activeID = -1;
 				return;
 			}
 			if(generatedAgent != null)
 			{
-				generatedAgent.ResetDieAction((Tree)sender);
+				generatedAgent.ResetDieAction(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.Hide : 
 			if(ARFHide != null)
 			{
-				ARFHide((Tree)sender);
+				ARFHide(sender);
 				activeID = -1;
 				return;
 			}
 			if(generatedAgent != null)
 			{
-				generatedAgent.ResetHideAction((Tree)sender);
+				generatedAgent.ResetHideAction(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.Enter : 
 			if(ARFEnter != null)
 			{
-				ARFEnter((Tree)sender);
+				ARFEnter(sender);
 				activeID = -1;
 				return;
 			}
 			if(generatedAgent != null)
 			{
-				generatedAgent.ResetEnterAction((Tree)sender);
+				generatedAgent.ResetEnterAction(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.TransferCheck : 
 			if(ARFTransferCheck != null)
 			{
-				ARFTransferCheck((Tree)sender);
+				ARFTransferCheck(sender);
 				activeID = -1;
 				return;
 			}
 			if(generatedAgent != null)
 			{
-				generatedAgent.ResetTransferCheckAction((Tree)sender);
+				generatedAgent.ResetTransferCheckAction(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.Repeat : 
 			if(ARFRepeat != null)
 			{
-				ARFRepeat((Tree)sender);
+				ARFRepeat(sender);
 				activeID = -1;
 				return;
 			}
 			if(generatedAgent != null)
 			{
-				generatedAgent.ResetRepeatAction((Tree)sender);
+				generatedAgent.ResetRepeatAction(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.Hurt : 
 			if(ARFHurt != null)
 			{
-				ARFHurt((Tree)sender);
+				ARFHurt(sender);
 				activeID = -1;
 				return;
 			}
 			if(generatedAgent != null)
 			{
-				generatedAgent.ResetHurtAction((Tree)sender);
+				generatedAgent.ResetHurtAction(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.Win : 
 			if(ARFWin != null)
 			{
-				ARFWin((Tree)sender);
+				ARFWin(sender);
 				activeID = -1;
 				return;
 			}
 			if(generatedAgent != null)
 			{
-				generatedAgent.ResetWinAction((Tree)sender);
+				generatedAgent.ResetWinAction(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.Magic : 
 			if(ARFMagic != null)
 			{
-				ARFMagic((Tree)sender);
+				ARFMagic(sender);
 				activeID = -1;
 				return;
 			}
 			if(generatedAgent != null)
 			{
-				generatedAgent.ResetMagicAction((Tree)sender);
+				generatedAgent.ResetMagicAction(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.Dismiss : 
 			if(ARFDismiss != null)
 			{
-				ARFDismiss((Tree)sender);
+				ARFDismiss(sender);
 				activeID = -1;
 				return;
 			}
 			if(generatedAgent != null)
 			{
-				generatedAgent.ResetDismissAction((Tree)sender);
+				generatedAgent.ResetDismissAction(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.Attack : 
 			if(ARFAttack != null)
 			{
-				ARFAttack((Tree)sender);
+				ARFAttack(sender);
 				activeID = -1;
 				return;
 			}
 			if(generatedAgent != null)
 			{
-				generatedAgent.ResetAttackAction((Tree)sender);
+				generatedAgent.ResetAttackAction(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.StartSkill : 
 			if(ARFStartSkill != null)
 			{
-				ARFStartSkill((Tree)sender);
+				ARFStartSkill(sender);
 				activeID = -1;
 				return;
 			}
 			if(generatedAgent != null)
 			{
-				generatedAgent.ResetStartSkillAction((Tree)sender);
+				generatedAgent.ResetStartSkillAction(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.ForcePlay : 
 			if(ARFForcePlay != null)
 			{
-				ARFForcePlay((Tree)sender);
+				ARFForcePlay(sender);
 				activeID = -1;
 				return;
 			}
 			if(generatedAgent != null)
 			{
-				generatedAgent.ResetForcePlayAction((Tree)sender);
+				generatedAgent.ResetForcePlayAction(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.BeginBattleSkill : 
 			if(ARFBeginBattleSkill != null)
 			{
-				ARFBeginBattleSkill((Tree)sender);
+				ARFBeginBattleSkill(sender);
 				activeID = -1;
 				return;
 			}
 			if(generatedAgent != null)
 			{
-				generatedAgent.ResetBeginBattleSkillAction((Tree)sender);
+				generatedAgent.ResetBeginBattleSkillAction(sender);
 			}
 			break;
 		}
-		sender.ActiveAgent.Reset((Tree)sender);
+		sender.ActiveAgent.Reset(sender);
 		activeID = -1;
 		activeStringParameter = string.Empty;
 		activeFloatParameter = 0;

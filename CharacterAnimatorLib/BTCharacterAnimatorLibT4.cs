@@ -281,59 +281,59 @@ public class BTCharacterAnimatorLibT4 : Tree
 		switch(id)
 		{
 		case (int)BLCharacterAnimatorLib.ActionType.RunningCheck :
-			if(init && AIFRunningCheck != null && AIFRunningCheck((Tree)sender) == BehaveResult.Failure)
+			if(init && AIFRunningCheck != null && AIFRunningCheck(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
 			else if(ATFRunningCheck != null)
 			{
-				result = ATFRunningCheck((Tree)sender);
+				result = ATFRunningCheck(sender);
 			}
 			else
 			{
-				result = sender.ActiveAgent.Tick((Tree)sender);
+				result = sender.ActiveAgent.Tick(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.SkillEnd :
-			if(init && AIFSkillEnd != null && AIFSkillEnd((Tree)sender) == BehaveResult.Failure)
+			if(init && AIFSkillEnd != null && AIFSkillEnd(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
 			else if(ATFSkillEnd != null)
 			{
-				result = ATFSkillEnd((Tree)sender);
+				result = ATFSkillEnd(sender);
 			}
 			else
 			{
-				result = sender.ActiveAgent.Tick((Tree)sender);
+				result = sender.ActiveAgent.Tick(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.IsNormal :
-			if(init && AIFIsNormal != null && AIFIsNormal((Tree)sender) == BehaveResult.Failure)
+			if(init && AIFIsNormal != null && AIFIsNormal(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
 			else if(ATFIsNormal != null)
 			{
-				result = ATFIsNormal((Tree)sender);
+				result = ATFIsNormal(sender);
 			}
 			else
 			{
-				result = sender.ActiveAgent.Tick((Tree)sender);
+				result = sender.ActiveAgent.Tick(sender);
 			}
 			break;
 		case (int)BLCharacterAnimatorLib.ActionType.NormalRelease :
-			if(init && AIFNormalRelease != null && AIFNormalRelease((Tree)sender) == BehaveResult.Failure)
+			if(init && AIFNormalRelease != null && AIFNormalRelease(sender) == BehaveResult.Failure)
 			{
 				result = BehaveResult.Failure;
 			}
 			else if(ATFNormalRelease != null)
 			{
-				result = ATFNormalRelease((Tree)sender);
+				result = ATFNormalRelease(sender);
 			}
 			else
 			{
-				result = sender.ActiveAgent.Tick((Tree)sender);
+				result = sender.ActiveAgent.Tick(sender);
 			}
 			break;
 		default :
@@ -358,7 +358,7 @@ public class BTCharacterAnimatorLibT4 : Tree
 		case (int)BLCharacterAnimatorLib.ActionType.RunningCheck : 
 			if(ARFRunningCheck != null)
 			{
-				ARFRunningCheck((Tree)sender);
+				ARFRunningCheck(sender);
 				activeID = -1;
 				return;
 			}
@@ -366,7 +366,7 @@ public class BTCharacterAnimatorLibT4 : Tree
 		case (int)BLCharacterAnimatorLib.ActionType.SkillEnd : 
 			if(ARFSkillEnd != null)
 			{
-				ARFSkillEnd((Tree)sender);
+				ARFSkillEnd(sender);
 				activeID = -1;
 				return;
 			}
@@ -374,7 +374,7 @@ public class BTCharacterAnimatorLibT4 : Tree
 		case (int)BLCharacterAnimatorLib.ActionType.IsNormal : 
 			if(ARFIsNormal != null)
 			{
-				ARFIsNormal((Tree)sender);
+				ARFIsNormal(sender);
 				activeID = -1;
 				return;
 			}
@@ -382,13 +382,13 @@ public class BTCharacterAnimatorLibT4 : Tree
 		case (int)BLCharacterAnimatorLib.ActionType.NormalRelease : 
 			if(ARFNormalRelease != null)
 			{
-				ARFNormalRelease((Tree)sender);
+				ARFNormalRelease(sender);
 				activeID = -1;
 				return;
 			}
 			break;
 		}
-		sender.ActiveAgent.Reset((Tree)sender);
+		sender.ActiveAgent.Reset(sender);
 		activeID = -1;
 		activeStringParameter = string.Empty;
 		activeFloatParameter = 0;

@@ -53,7 +53,7 @@ public class BTRoleAILibT1 : Tree
 	}
 
 	internal BTRoleAILibT1 (BARoleAILib_EventTriggerBP agent)
-		: this ((IAgent)agent, false) {
+		: this (agent, false) {
 	}
 
 	internal BTRoleAILibT1 () : base() {

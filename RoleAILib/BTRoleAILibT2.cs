@@ -43,7 +43,7 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 		base.Init(agent);
 		if(reflectAgent)
 		{
-			ReflectForwards((object)agent);
+			ReflectForwards(agent);
 		}
 	}
 	
@@ -54,7 +54,7 @@ public class BTRoleAILibT2 : Behave.Runtime.Tree
 	
 	internal BTRoleAILibT2
 		(BARoleAILib_NpcBP agent)
-		: this((Behave.Runtime.IAgent)agent,false)
+		: this(agent,false)
 	{}
 
 	internal BTRoleAILibT2()

@@ -81,7 +81,7 @@ public class BTRoleAILibT3 : Tree
 	internal BTRoleAILibT3(IAgent agent)
 		: this( agent, true ) { }
 	internal BTRoleAILibT3( BARoleAILib_PlayerBP agent )
-		: this( (IAgent)agent, false ) { }
+		: this( agent, false ) { }
 	internal BTRoleAILibT3() { Core.Init(); }
 
 	#region Properties
