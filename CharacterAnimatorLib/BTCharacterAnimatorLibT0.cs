@@ -1673,8 +1673,7 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
     {
         rst1 = true;
 		SetActiveComponent(1);
-		var result_1 = ref1.Tick(sender.ActiveAgent, sender, sender.ActiveData);
-		switch (result_1)
+		switch (ref1.Tick(sender.ActiveAgent, sender, sender.ActiveData))
         {
 		case Behave.Runtime.BehaveResult.Failure:
 		    Reset1(sender);
@@ -1702,8 +1701,7 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
     {
         rst2 = true;
 		SetActiveComponent(2);
-		var result_2 = ref2.Tick(sender.ActiveAgent, sender, sender.ActiveData);
-		switch (result_2)
+		switch (ref2.Tick(sender.ActiveAgent, sender, sender.ActiveData))
         {
 		case Behave.Runtime.BehaveResult.Failure:
 		    Reset2(sender);
@@ -1731,8 +1729,7 @@ public class BTCharacterAnimatorLibT0 : Behave.Runtime.Tree
     {
         rst3 = true;
 		SetActiveComponent(3);
-		var result_3 = ref3.Tick(sender.ActiveAgent, sender, sender.ActiveData);
-		switch (result_3)
+		switch (ref3.Tick(sender.ActiveAgent, sender, sender.ActiveData))
         {
 		case Behave.Runtime.BehaveResult.Failure:
 		    Reset3(sender);

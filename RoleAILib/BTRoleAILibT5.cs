@@ -582,9 +582,7 @@ public class BTRoleAILibT5 : Tree
 		switch (idx0)
 		{
 			case 0: {
-				var tempRes = Tick5(sender);
-				
-				switch (tempRes)
+				switch (Tick5(sender))
 				{
 					case BehaveResult.Success: {
 						idx0++;
@@ -609,9 +607,7 @@ public class BTRoleAILibT5 : Tree
 				break;
 			}
 			case 1: {
-				var tempRes = Tick7(sender);
-				
-				switch (tempRes)
+				switch (Tick7(sender))
 				{
 					case BehaveResult.Success: {
 						idx0++;
@@ -636,9 +632,7 @@ public class BTRoleAILibT5 : Tree
 				break;
 			}
 			case 2: {
-				var tempRes = Tick3(sender);
-				
-				switch (tempRes)
+				switch (Tick3(sender))
 				{
 					case BehaveResult.Success: {
 						idx0++;
@@ -761,9 +755,7 @@ public class BTRoleAILibT5 : Tree
 		switch (idx3)
 		{
 			case 0: {
-				var tempRes = Tick2(sender);
-				
-				switch (tempRes)
+				switch (Tick2(sender))
 				{
 					case BehaveResult.Success: {
 						idx3++;
@@ -785,9 +777,7 @@ public class BTRoleAILibT5 : Tree
 				break;
 			}
 			case 1: {
-				var tempRes = Tick4(sender);
-				
-				switch (tempRes)
+				switch (Tick4(sender))
 				{
 					case BehaveResult.Success: {
 						idx3++;
@@ -942,9 +932,7 @@ public class BTRoleAILibT5 : Tree
 		switch (idx7)
 		{
 			case 0: {
-				var tempRes = Tick6(sender);
-				
-				switch (tempRes)
+				switch (Tick6(sender))
 				{
 					case BehaveResult.Failure: {
 						idx7++;
@@ -966,9 +954,7 @@ public class BTRoleAILibT5 : Tree
 				break;
 			}
 			case 1: {
-				var tempRes = Tick1(sender);
-				
-				switch (tempRes)
+				switch (Tick1(sender))
 				{
 					case BehaveResult.Failure: {
 						idx7++;
