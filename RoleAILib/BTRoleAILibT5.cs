@@ -674,7 +674,7 @@ public class BTRoleAILibT5 : Tree
 		rst0 = false;
 	}
 	
-	//............... A: ..2:RunForTargetAction ............
+	//............... Action: RunForTargetAction ............
 	
 	private BehaveResult Tick1(Tree sender)
 	{
@@ -710,7 +710,7 @@ public class BTRoleAILibT5 : Tree
 		rst1 = false;
 	}
 	
-	//............... A: ..2:FinishAction ............
+	//............... Action: FinishAction ............
 	
 	private BehaveResult Tick2(Tree sender)
 	{
@@ -815,7 +815,7 @@ public class BTRoleAILibT5 : Tree
 		rst3 = false;
 	}
 	
-	//............... A: ..2:HideAction ............
+	//............... Action: HideAction ............
 	
 	private BehaveResult Tick4(Tree sender)
 	{
@@ -851,7 +851,7 @@ public class BTRoleAILibT5 : Tree
 		rst4 = false;
 	}
 	
-	//............... A: ..2:CheckAction ............
+	//............... Action: CheckAction ............
 	
 	private BehaveResult Tick5(Tree sender)
 	{
@@ -887,7 +887,7 @@ public class BTRoleAILibT5 : Tree
 		rst5 = false;
 	}
 	
-	//............... A: ..2:IsDieAction ............
+	//............... Action: IsDieAction ............
 	
 	private BehaveResult Tick6(Tree sender)
 	{
