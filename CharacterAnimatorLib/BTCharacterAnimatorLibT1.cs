@@ -1,14 +1,14 @@
 using System;
 using Behave.Runtime;
 
-//! Entry point for Behave BLCharacterAnimatorLibT1 tree
+//! Entry point for Behave BTCharacterAnimatorLibT1 tree
 public class BTCharacterAnimatorLibT1 : Tree
 {
 	///////////////////////////////////////////////////////////////////////
 	///AUTO GENERATED CODE SECTION START, PLEASE DO NOT MODIFY THIS SECTION
 	///////////////////////////////////////////////////////////////////////
 	/// <summary>
-    /// Constructs the BLCharacterAnimatorLibT1 behave tree.
+    /// Constructs the BTCharacterAnimatorLibT1 behave tree.
     /// As well as setting up the active agent to control the tree,
 	/// the reflection system can optionally hook up TickForwards and ResetForwards methods using reflection,
 	/// which is useful for prototyping.

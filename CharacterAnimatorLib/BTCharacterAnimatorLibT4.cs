@@ -1,14 +1,14 @@
 using System;
 using Behave.Runtime;
 
-//! Entry point for Behave BLCharacterAnimatorLibT4 tree
+//! Entry point for Behave BTCharacterAnimatorLibT4 tree
 public class BTCharacterAnimatorLibT4 : Tree
 {
 	///////////////////////////////////////////////////////////////////////
 	///AUTO GENERATED CODE SECTION START, PLEASE DO NOT MODIFY THIS SECTION
 	///////////////////////////////////////////////////////////////////////
 	/// <summary>
-    /// Constructs the BLCharacterAnimatorLibT4 behave tree.
+    /// Constructs the BTCharacterAnimatorLibT4 behave tree.
     /// As well as setting up the active agent to control the tree,
 	/// the reflection system can optionally hook up TickForwards and ResetForwards methods using reflection,
 	/// which is useful for prototyping.
